@@ -72,6 +72,11 @@ namespace UnityEngine
 			return (T)GetComponent(typeof(T));
 		}
 
+		public T[] GetComponents<T>() where T : Component
+		{
+			return components.FindAll(c => c is T && !c.destroyed).ConvertAll(c => (T)c).ToArray();
+		}
+
 		public T AddComponent<T>() where T : Component, new()
 		{
 			T c = new T();

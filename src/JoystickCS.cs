@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Per-rat touch joystick. Tracks one left-half finger as a drag stick and drives the walk/run
-/// animator flags.
+/// Per-rat touch joystick. Tracks one left-half finger as a drag stick that drives the walk/run
+/// animator flags, and one right-half finger whose drag turns the rat.
 /// </summary>
 public class JoystickCS : MonoBehaviour {
 
@@ -32,8 +32,8 @@ public class JoystickCS : MonoBehaviour {
 	public bool run;
 
     /// <summary>
-    /// Touch handling runs in JoystickMovement, not here. Each frame while eatCheese is set, one
-    /// delayed call is scheduled 3 seconds later.
+    /// Touch handling runs in JoystickMovement and JoystickRotation, not here. Each frame while
+    /// eatCheese is set, one delayed call of each is scheduled 3 seconds later.
     /// </summary>
     private float touchDuration = 0f;
     private Touch touch;
@@ -51,6 +51,7 @@ public class JoystickCS : MonoBehaviour {
 	
 		if (GameController.Instance.eatCheese) {
 			Invoke("JoystickMovement",3f);
+			Invoke("JoystickRotation",3f);
 		}
 	}
 		

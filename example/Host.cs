@@ -24,7 +24,7 @@ public static class Host
 		if (w[0] == "show" && w.Length == 1)
 			Show();
 		else if (w[0] == "wait" && w.Length == 2 && Number(w[1], out value))
-			for (int i = (int)Math.Round(value / Frame); i > 0 && !Application.quit; i--)
+			for (int i = (int)Math.Round(value / Frame); i > 0; i--)
 				Engine.RunFrame(Frame);
 		else if (w[0] == "tap" && (w.Length == 3 || w.Length == 4))
 			Act(Tap(w[1], w[2], w.Length == 4 ? w[3] : null));

@@ -49,8 +49,6 @@ namespace UnityEngine
 			playing = animation;
 			return true;
 		}
-
-		public bool IsPlaying(string name) { return playing == name; }
 	}
 
 	public class Collider : Behaviour
@@ -62,8 +60,7 @@ namespace UnityEngine
 	{
 		public float speed = 3.5f;
 		bool hasPath;
-
-		public Vector3 destination { get; private set; }
+		Vector3 destination;
 
 		public bool SetDestination(Vector3 target)
 		{

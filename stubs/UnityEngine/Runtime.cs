@@ -81,7 +81,6 @@ namespace UnityEngine
 	public static class Screen
 	{
 		public static int width { get { return 800; } }
-		public static int height { get { return 480; } }
 	}
 
 	public static class Debug

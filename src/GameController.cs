@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Collections.Generic;
 using UnityEngine.UI;
 
 /// <summary>
@@ -24,7 +25,7 @@ public class GameController : MonoBehaviour {
 	private int score = 0;
 	private int sec=0;
 	private int min=0;
-	private GameObject otherObj;
+	private Queue<GameObject> otherObj = new Queue<GameObject>();
 	private Animator anim;
 	public bool Win;
 	private int index;
@@ -159,7 +160,7 @@ public class GameController : MonoBehaviour {
 	}
 	/// <summary>
 	/// The collider is disabled at once so the cheese can't be eaten twice. The object and its
-	/// minimap icon go 1.3 s later in Kill.
+	/// minimap icon go 1.3 s later in Kill, oldest eaten first.
 	/// </summary>
 	void Eat(Collider other)
 	{
@@ -169,9 +170,8 @@ public class GameController : MonoBehaviour {
 			aud.PlayOneShot(eatCheese);
             VCThirdPersonController.Instance.moveJoystick.enabled = false;
 		}
-		otherObj = other.gameObject;
-		otherObj.collider.enabled = false;
-		Icon = other.gameObject.GetComponent<bl_MiniMapItem>();
+		otherObj.Enqueue (other.gameObject);
+		other.gameObject.collider.enabled = false;
 		
 		Invoke ("Kill", 1.3f);
 		score++;
@@ -186,8 +186,9 @@ public class GameController : MonoBehaviour {
 	void Kill()
 	{
 		anim.SetBool ("Attack", false);
+		Icon = otherObj.Peek ().GetComponent<bl_MiniMapItem>();
 		Icon.DestroyItem (true);
-		Destroy (otherObj);
+		Destroy (otherObj.Dequeue ());
 	}
 	
 	void Dead()

@@ -24,15 +24,6 @@ public class MenuEscape : MonoBehaviour {
 	
 	void Awake() {
 		
-		if(launchAd)
-		{
-
-			PlayerPrefs.SetInt ("Load", 1);
-			
-		}
-
-
-
 		// First launch turns sound and music on and arms the rate-us prompt with state 1.
 		if(PlayerPrefs.GetInt("FirstTimeSound")==0)
 		{
@@ -41,6 +32,13 @@ public class MenuEscape : MonoBehaviour {
 			PlayerPrefs.SetInt("Background",1);
 			PlayerPrefs.SetInt("RateUs",1);
 			launchAd = true;
+		}
+
+		if(launchAd)
+		{
+
+			PlayerPrefs.SetInt ("Load", 1);
+			
 		}
 
 		// State 2 is set by LoadSelectedLevel and state 3 by RateUs, which is why the prompt shows

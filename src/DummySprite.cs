@@ -21,10 +21,10 @@ public class UIButton : SpriteRoot {
 public class UISprite : MonoBehaviour {
 	public bool fakeMember;
 	
-	public FakePanel panel;
+	public UIPanel panel;
 }
 
-public class FakePanel : MonoBehaviour
+public class UIPanel : MonoBehaviour
 {
 	public bool widgetsAreStatic;
 	

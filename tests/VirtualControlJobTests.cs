@@ -7,7 +7,7 @@ public class VirtualControlJobTests : GameTest
 	static UISprite Sprite(string name)
 	{
 		UISprite sprite = new GameObject(name).AddComponent<UISprite>();
-		sprite.panel = sprite.gameObject.AddComponent<FakePanel>();
+		sprite.panel = sprite.gameObject.AddComponent<UIPanel>();
 		sprite.panel.widgetsAreStatic = true;
 		return sprite;
 	}

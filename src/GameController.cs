@@ -205,7 +205,7 @@ public class GameController : MonoBehaviour {
 	}
 	/// <summary>
 	/// Odd levels 1 to 7 win on an exact cheese count, with stars from the time left. Levels 2, 4,
-	/// 6 and 9 win on reaching Home: 3 stars above a cheese count, 2 otherwise.
+	/// 6, 8 and 9 win on reaching Home: 3 stars above a cheese count, 2 otherwise.
 	/// </summary>
 	void WinConditions(int index)
 	{
@@ -341,16 +341,16 @@ public class GameController : MonoBehaviour {
 		switch(level){
 		case 1:
 			//Level 1
-			int level1_rating = PlayerPrefs.GetInt ("Level1Rating");
+			int rating = PlayerPrefs.GetInt ("Level1Rating");
 			// Ratings only rise, so a worse replay keeps the best stars.
-			if(stars_gotten > level1_rating){
+			if(stars_gotten > rating){
 				PlayerPrefs.SetInt("Level1Rating", stars_gotten);
 			}
 
 			// Unlock Next Level...
-			int level2_unlock = PlayerPrefs.GetInt ("Level2");
+			int unlock = PlayerPrefs.GetInt ("Level2");
 			// Unlock flags go from 0 to 1 and are never cleared here.
-			if(level2_unlock == 0){
+			if(unlock == 0){
 				PlayerPrefs.SetInt("Level2", 1);
 			}
 
@@ -358,106 +358,106 @@ public class GameController : MonoBehaviour {
 		case 2:
 			
 			//Level 2
-			level1_rating = PlayerPrefs.GetInt ("Level2Rating");
-			if(stars_gotten > level1_rating){
+			rating = PlayerPrefs.GetInt ("Level2Rating");
+			if(stars_gotten > rating){
 				PlayerPrefs.SetInt("Level2Rating", stars_gotten);
 			}
 
 			// Unlock Next Level...
-			level2_unlock = PlayerPrefs.GetInt ("Level3");
-			if(level2_unlock == 0){
+			unlock = PlayerPrefs.GetInt ("Level3");
+			if(unlock == 0){
 				PlayerPrefs.SetInt("Level3", 1);
 			}
 			break;
 		case 3:
 			
 			//Level 3
-			level1_rating = PlayerPrefs.GetInt ("Level3Rating");
-			if(stars_gotten > level1_rating){
+			rating = PlayerPrefs.GetInt ("Level3Rating");
+			if(stars_gotten > rating){
 				PlayerPrefs.SetInt("Level3Rating", stars_gotten);
 			}
 
 			// Unlock Next Level...
-			level2_unlock = PlayerPrefs.GetInt ("Level4");
-			if(level2_unlock == 0){
+			unlock = PlayerPrefs.GetInt ("Level4");
+			if(unlock == 0){
 				PlayerPrefs.SetInt("Level4", 1);
 			}
 			break;
 		case 4:
 			
 			//Level 4
-			level1_rating = PlayerPrefs.GetInt ("Level4Rating");
-			if(stars_gotten > level1_rating){
+			rating = PlayerPrefs.GetInt ("Level4Rating");
+			if(stars_gotten > rating){
 				PlayerPrefs.SetInt("Level4Rating", stars_gotten);
 			}
 
 			// Unlock Next Level...
-			level2_unlock = PlayerPrefs.GetInt ("Level5");
-			if(level2_unlock == 0){
+			unlock = PlayerPrefs.GetInt ("Level5");
+			if(unlock == 0){
 				PlayerPrefs.SetInt("Level5", 1);
 			}
 			break;
 		case 5:
 			
 			//Level 5
-			level1_rating = PlayerPrefs.GetInt ("Level5Rating");
-			if(stars_gotten > level1_rating){
+			rating = PlayerPrefs.GetInt ("Level5Rating");
+			if(stars_gotten > rating){
 				PlayerPrefs.SetInt("Level5Rating", stars_gotten);
 			}
 
 			// Unlock Next Level...
-			level2_unlock = PlayerPrefs.GetInt ("Level6");
-			if(level2_unlock == 0){
+			unlock = PlayerPrefs.GetInt ("Level6");
+			if(unlock == 0){
 				PlayerPrefs.SetInt("Level6", 1);
 			}
 			break;
 		case 6:
 			
 			//Level 6
-			level1_rating = PlayerPrefs.GetInt ("Level6Rating");
-			if(stars_gotten > level1_rating){
+			rating = PlayerPrefs.GetInt ("Level6Rating");
+			if(stars_gotten > rating){
 				PlayerPrefs.SetInt("Level6Rating", stars_gotten);
 			}
 
 			// Unlock Next Level...
-			level2_unlock = PlayerPrefs.GetInt ("Level7");
-			if(level2_unlock == 0){
+			unlock = PlayerPrefs.GetInt ("Level7");
+			if(unlock == 0){
 				PlayerPrefs.SetInt("Level7", 1);
 			}
 			break;
 		case 7:
 			
 			//Level 7
-			level1_rating = PlayerPrefs.GetInt ("Level7Rating");
-			if(stars_gotten > level1_rating){
+			rating = PlayerPrefs.GetInt ("Level7Rating");
+			if(stars_gotten > rating){
 				PlayerPrefs.SetInt("Level7Rating", stars_gotten);
 			}
 
 			// Unlock Next Level...
-			level2_unlock = PlayerPrefs.GetInt ("Level8");
-			if(level2_unlock == 0){
+			unlock = PlayerPrefs.GetInt ("Level8");
+			if(unlock == 0){
 				PlayerPrefs.SetInt("Level8", 1);
 			}
 			break;
 		case 8:
 			
 			//Level 8
-			level1_rating = PlayerPrefs.GetInt ("Level8Rating");
-			if(stars_gotten > level1_rating){
+			rating = PlayerPrefs.GetInt ("Level8Rating");
+			if(stars_gotten > rating){
 				PlayerPrefs.SetInt("Level8Rating", stars_gotten);
 			}
 
 			// Unlock Next Level...
-			level2_unlock = PlayerPrefs.GetInt ("Level9");
-			if(level2_unlock == 0){
+			unlock = PlayerPrefs.GetInt ("Level9");
+			if(unlock == 0){
 				PlayerPrefs.SetInt("Level9", 1);
 			}
 			break;
 		case 9:
 			
 			//Level 9
-			level1_rating = PlayerPrefs.GetInt ("Level9Rating");
-			if(stars_gotten > level1_rating){
+			rating = PlayerPrefs.GetInt ("Level9Rating");
+			if(stars_gotten > rating){
 				PlayerPrefs.SetInt("Level9Rating", stars_gotten);
 			}
 			break;

@@ -78,14 +78,11 @@ public class LevelsStatus : MonoBehaviour {
 	void Awake()
 	{
 
-		int temp = 0;
 		// Level 1 is always playable; only its stars are restored.
-		temp = PlayerPrefs.GetInt("Level1Rating");
-		Level1Update (temp);
-		temp = PlayerPrefs.GetInt("Level2");
+		Level1Update (PlayerPrefs.GetInt("Level1Rating"));
 		
 		// A nonzero LevelN value means unlocked. Stars are restored only for unlocked levels.
-		if(temp==0)
+		if(PlayerPrefs.GetInt("Level2")==0)
 		{
 			LockImages[0].SetActive(true);
 			LevelLock[0].interactable = false;
@@ -95,12 +92,10 @@ public class LevelsStatus : MonoBehaviour {
 		{
 			LockImages[0].SetActive(false);
 			LevelLock[0].interactable = true;
-			temp = PlayerPrefs.GetInt("Level2Rating");
-			Level2Update (temp);
+			Level2Update (PlayerPrefs.GetInt("Level2Rating"));
 		}
-		temp = PlayerPrefs.GetInt("Level3");
 		
-		if(temp==0)
+		if(PlayerPrefs.GetInt("Level3")==0)
 		{
 			LockImages[1].SetActive(true);
 			LevelLock[1].interactable = false;
@@ -110,12 +105,10 @@ public class LevelsStatus : MonoBehaviour {
 		{
 			LockImages[1].SetActive(false);
 			LevelLock[1].interactable = true;
-			temp = PlayerPrefs.GetInt("Level3Rating");
-			Level3Update (temp);
+			Level3Update (PlayerPrefs.GetInt("Level3Rating"));
 		}
-		temp = PlayerPrefs.GetInt("Level4");
 		
-		if(temp==0)
+		if(PlayerPrefs.GetInt("Level4")==0)
 		{
 			LockImages[2].SetActive(true);
 			LevelLock[2].interactable = false;
@@ -125,12 +118,10 @@ public class LevelsStatus : MonoBehaviour {
 		{
 			LockImages[2].SetActive(false);
 			LevelLock[2].interactable = true;
-			temp = PlayerPrefs.GetInt("Level4Rating");
-			Level4Update (temp);
+			Level4Update (PlayerPrefs.GetInt("Level4Rating"));
 		}
-		temp = PlayerPrefs.GetInt("Level5");
 		
-		if(temp==0)
+		if(PlayerPrefs.GetInt("Level5")==0)
 		{
 			LockImages[3].SetActive(true);
 			LevelLock[3].interactable = false;
@@ -140,12 +131,10 @@ public class LevelsStatus : MonoBehaviour {
 		{
 			LockImages[3].SetActive(false);
 			LevelLock[3].interactable = true;
-			temp = PlayerPrefs.GetInt("Level5Rating");
-			Level5Update (temp);
+			Level5Update (PlayerPrefs.GetInt("Level5Rating"));
 		}
-		temp = PlayerPrefs.GetInt("Level6");
 		
-		if(temp==0)
+		if(PlayerPrefs.GetInt("Level6")==0)
 		{
 			LockImages[4].SetActive(true);
 			LevelLock[4].interactable = false;
@@ -155,12 +144,10 @@ public class LevelsStatus : MonoBehaviour {
 		{
 			LockImages[4].SetActive(false);
 			LevelLock[4].interactable = true;
-			temp = PlayerPrefs.GetInt("Level6Rating");
-			Level6Update (temp);
+			Level6Update (PlayerPrefs.GetInt("Level6Rating"));
 		}
-		temp = PlayerPrefs.GetInt("Level7");
 		
-		if(temp==0)
+		if(PlayerPrefs.GetInt("Level7")==0)
 		{
 			LockImages[5].SetActive(true);
 			LevelLock[5].interactable = false;
@@ -170,12 +157,10 @@ public class LevelsStatus : MonoBehaviour {
 		{
 			LockImages[5].SetActive(false);
 			LevelLock[5].interactable = true;
-			temp = PlayerPrefs.GetInt("Level7Rating");
-			Level7Update (temp);
+			Level7Update (PlayerPrefs.GetInt("Level7Rating"));
 		}
-		temp = PlayerPrefs.GetInt("Level8");
 		
-		if(temp==0)
+		if(PlayerPrefs.GetInt("Level8")==0)
 		{
 			LockImages[6].SetActive(true);
 			LevelLock[6].interactable = false;
@@ -185,12 +170,10 @@ public class LevelsStatus : MonoBehaviour {
 		{
 			LockImages[6].SetActive(false);
 			LevelLock[6].interactable = true;
-			temp = PlayerPrefs.GetInt("Level8Rating");
-			Level8Update (temp);
+			Level8Update (PlayerPrefs.GetInt("Level8Rating"));
 		}
-		temp = PlayerPrefs.GetInt("Level9");
 		
-		if(temp==0)
+		if(PlayerPrefs.GetInt("Level9")==0)
 		{
 			LockImages[7].SetActive(true);
 			LevelLock[7].interactable = false;
@@ -201,8 +184,7 @@ public class LevelsStatus : MonoBehaviour {
 		{
 			LockImages[7].SetActive(false);
 			LevelLock[7].interactable = true;
-		    temp = PlayerPrefs.GetInt("Level9Rating");
-			Level9Update (temp);
+			Level9Update (PlayerPrefs.GetInt("Level9Rating"));
 		}
 	}
 	/// <summary>

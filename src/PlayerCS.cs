@@ -40,14 +40,10 @@ public class PlayerCS : MonoBehaviour {
 		instance = this;
 
 		// An unset pref reads 0, so audio starts muted until a preference is saved.
-		int temp = PlayerPrefs.GetInt ("Sound");
-		int temp2 = PlayerPrefs.GetInt ("Background");
-
-
-		if (temp == 0) {
+		if (PlayerPrefs.GetInt ("Sound") == 0) {
 			audSource.mute = true;
 		}
-		if (temp2 == 0) {
+		if (PlayerPrefs.GetInt ("Background") == 0) {
 			audbackGround.mute = true;
 		}
 		
